@@ -1,0 +1,3 @@
+internal static class Program {
+    private static void Main() => _SmallBasicProgram._Main();
+}
