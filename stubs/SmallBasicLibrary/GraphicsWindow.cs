@@ -60,19 +60,18 @@ namespace Microsoft.SmallBasic.Library {
             shown.WaitOne();
         }
 
-        public static void Clear() => Draw(null);
+        public static void Clear() => Draw(Frame.Clear);
 
         public static void DrawLine(Primitive x1, Primitive y1, Primitive x2, Primitive y2) =>
-            Draw(new Shape { Points = new[] { new PointF((float)x1.Number, (float)y1.Number), new PointF((float)x2.Number, (float)y2.Number) } });
+            Draw(() => Frame.Add(new Shape { Points = new[] { new PointF((float)x1.Number, (float)y1.Number), new PointF((float)x2.Number, (float)y2.Number) } }));
 
         public static void DrawText(Primitive x, Primitive y, Primitive text) =>
-            Draw(new Shape { Points = new[] { new PointF((float)x.Number, (float)y.Number) }, Text = text.ToString() });
+            Draw(() => Frame.Add(new Shape { Points = new[] { new PointF((float)x.Number, (float)y.Number) }, Text = text.ToString() }));
 
-        // A null shape clears the frame. The form repaints once its thread is free again, so a
-        // frame drawn on that thread shows whole.
-        private static void Draw(Shape shape) => Run(() => {
-            if (shape == null) Frame.Clear();
-            else Frame.Add(shape);
+        // Changes the frame on the form's thread. The form repaints once that thread is free
+        // again, so a frame drawn on it shows whole.
+        private static void Draw(MethodInvoker change) => Run(() => {
+            change();
             Form.Invalidate();
         });
 
