@@ -80,8 +80,9 @@ public sealed class ProgramTests : IDisposable {
 
     private static string[] NextFrame() {
         GraphicsWindow.Run(GraphicsWindow.Frame.Clear);
-        WaitFor(() => Frame().Length == 14);
-        return Frame();
+        string[] frame = null;
+        WaitFor(() => (frame = Frame()).Length == 14);
+        return frame;
     }
 
     // Each shape the window paints: a line's two ends, or a text's place and text.
