@@ -184,8 +184,8 @@ internal sealed class _SmallBasicProgram {
         pdxc2ax = comqima / (Microsoft.SmallBasic.Library.Primitive)2d;
         altqima = pody - c2poay;
         pydxc2ax = altqima / (Microsoft.SmallBasic.Library.Primitive)2d;
-        c2poax = c2poay + pydxc2ax;
-        c2poay += pdxc2ax;
+        c2poax += pdxc2ax;
+        c2poay += pydxc2ax;
     }
     public _SmallBasicProgram() {
     }

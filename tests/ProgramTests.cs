@@ -60,9 +60,9 @@ public sealed class ProgramTests : IDisposable {
         Press(Keys.X);
         Assert.Equal("100,65 250,15 400,65 250,115 | 400,165 | ", State());
         Press(Keys.D);
-        Assert.Equal("250,115 100,65 250,15 400,65 | 115,165 | ", State());
+        Assert.Equal("250,115 100,65 250,15 400,65 | 400,115 | ", State());
         Press(Keys.D);
-        Assert.Equal("247,114 103,64 253,16 397,66 | 115.5,306 | ", State());
+        Assert.Equal("247,114 103,64 253,16 397,66 | 398.5,90.5 | ", State());
     }
 
     // Hands the key to the window as its own key-down message, on the window's thread.
